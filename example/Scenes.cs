@@ -107,7 +107,7 @@ public static class Scenes
         for (int wave = 1; wave <= 8; wave++)
         {
             GameObject deer = Share(Obj("obj" + wave, null, false), "Wave" + wave + "Obj");
-            for (int i = 0; i < targets[wave - 1]; i++) Deer(deer, wave + "." + (i + 1), -30 + 60 * (i + 0.5f) / targets[wave - 1], 35 + i % 3 * 10, i % 2 == 0 ? 90 : -90);
+            for (int i = 0; i < targets[wave - 1]; i++) Deer(deer, wave + "." + (i + 1), -30 + 60 * (i + 0.5f) / targets[wave - 1], 35 + i % 3 * 10);
         }
 
         Boundary(-1045, 50);
@@ -129,7 +129,7 @@ public static class Scenes
             eagle.SetActive(false);
             eagle.AddComponent<EagleFly>();
         }
-        GameObject target = Obj("Target", null, true, -15, 1, 30);
+        GameObject target = Obj("Target", null, true, -40, 1, 20);
         target.tag = "Other";
         target.AddComponent<Collider>();
         Clips(target, "death", 1);
@@ -140,12 +140,12 @@ public static class Scenes
         FillAll();
     }
 
-    /// <summary>A deer of a wave: walks and runs sideways in front of the camera and turns at the boundaries.</summary>
-    static void Deer(GameObject wave, string number, float x, float z, float heading)
+    /// <summary>A deer of a wave: it runs sideways in front of the camera, first to the nearer side, and turns at the boundaries.</summary>
+    static void Deer(GameObject wave, string number, float x, float z)
     {
         GameObject deer = Animal("Deer" + number, "Enemy", x, z, "idle", "start eating", "eating", "fight idle", "run", "death");
         deer.transform.parent = wave.transform;
-        deer.transform.rotation = Quaternion.Euler(0, heading, 0);
+        deer.transform.rotation = Quaternion.Euler(0, x < 0 ? -90 : 90, 0);
         deer.AddComponent<EnemyAI>();
         Obj("Body" + number, deer, true, x, 1, z).AddComponent<DyingScript>().parent = deer;
     }

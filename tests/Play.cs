@@ -68,10 +68,11 @@ public static class Play
         Do(FormattableString.Invariant($"look {yaw / look.sensitivityX} {-pitch / look.sensitivityY}"));
     }
 
-    /// <summary>Aims at the target and fires with F once the rifle may fire again.</summary>
+    /// <summary>Aims at the target and fires with F once the rifle may fire again and is not reloading.</summary>
     public static void Shoot(GameObject target)
     {
         Do("wait 1.1");
+        while (Find("Rifle").GetComponent<Animation>().IsPlaying("FullReload")) Do("wait 0.1");
         Aim(target);
         Do("key F");
     }

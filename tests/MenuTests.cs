@@ -1,0 +1,167 @@
+using System.IO;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MenuTests
+{
+    static void AssertPanel(string shown)
+    {
+        foreach (string panel in new[] { "MenuPanel", "ExitPanel", "ModePanel", "WavePanel", "LevelPanel", "OptionsPanel", "SelectGunPanel" })
+        {
+            Assert.Equal(panel == shown, Play.Shown(panel));
+        }
+        Assert.Equal(shown == "MenuPanel", Play.Shown("MenuDeer1") && Play.Shown("MenuDeer2"));
+    }
+
+    [Fact]
+    public void ButtonsAndEscapeMoveBetweenThePanels()
+    {
+        Play.Start();
+        AssertPanel("MenuPanel");
+        Play.Do("click MenuGUI.Play");
+        AssertPanel("ModePanel");
+        Play.Do("click MenuGUI.WaveMode");
+        AssertPanel("WavePanel");
+        Play.Do("click LevelButtons.Wave1");
+        AssertPanel("SelectGunPanel");
+        Play.Do("click MenuGUI.Back2");
+        AssertPanel("WavePanel");
+        Play.Do("click LevelButtons.Wave2", "key Escape");
+        AssertPanel("WavePanel");
+        Play.Do("key Escape");
+        AssertPanel("ModePanel");
+        Play.Do("click MenuGUI.WaveMode", "click MenuGUI.Back1");
+        AssertPanel("ModePanel");
+        Play.Do("click MenuGUI.MissionMode");
+        AssertPanel("LevelPanel");
+        Play.Do("key Escape", "click MenuGUI.SurvivalMode");
+        AssertPanel("LevelPanel");
+        Play.Do("click MenuGUI.Back3");
+        AssertPanel("ModePanel");
+        Play.Do("click MenuGUI.Back");
+        AssertPanel("MenuPanel");
+        Play.Do("click MenuGUI.Play", "key Escape");
+        AssertPanel("MenuPanel");
+        Play.Do("click MenuGUI.Options");
+        AssertPanel("OptionsPanel");
+        Play.Do("key Escape");
+        AssertPanel("MenuPanel");
+        Play.Do("click MenuGUI.Exit");
+        AssertPanel("ExitPanel");
+        Play.Do("click MenuGUI.No");
+        AssertPanel("MenuPanel");
+        Play.Do("key Escape");
+        AssertPanel("ExitPanel");
+        Play.Do("key Escape");
+        AssertPanel("MenuPanel");
+
+        string output = Play.Output("click MenuGUI.RateUs", "click MenuGUI.More");
+        Assert.Contains("Open URL: https://example.com/rate", output);
+        Assert.Contains("Open URL: https://example.com/more", output);
+        Play.Do("click MenuGUI.Exit", "click MenuGUI.Yes");
+        Assert.True(Engine.Quitting);
+    }
+
+    [Fact]
+    public void SoundTogglesAndTheIconFollows()
+    {
+        Play.Start();
+        Image icon = Play.Find("soundButton").GetComponent<Image>();
+        Assert.Equal("soundOnImage", icon.sprite.name);
+        Play.Do("click MenuGUI.ToggleSound");
+        Assert.Equal(0, AudioListener.volume);
+        Assert.Equal("soundOffImage", icon.sprite.name);
+        Play.Do("click MenuGUI.ToggleSound");
+        Assert.Equal(1, AudioListener.volume);
+        Assert.Equal("soundOnImage", icon.sprite.name);
+    }
+
+    [Fact]
+    public void TheChosenWaveLoadsWithItsClockTargetAndDeer()
+    {
+        Play.StartWave(3);
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.InRange(KillCounter.timer, 60.5f, 61);
+        Assert.Equal("/ 5", Play.Find("toKill").GetComponent<Text>().text);
+        Assert.True(Play.Shown("obj3"));
+        Assert.False(Play.Shown("obj1"));
+        Assert.Equal(5, Play.Deer(3).FindAll(d => d.activeInHierarchy).Count);
+    }
+
+    [Fact]
+    public void RifleLocksLoadingAndCoinsNeverBuy()
+    {
+        Play.Start();
+        Button load = Play.Find("loadWaves").GetComponent<Button>();
+        Play.Do("click MenuGUI.Play", "click MenuGUI.WaveMode", "click LevelButtons.Wave2", "click LevelButtons.Sniper");
+        Assert.True(load.interactable);
+        Assert.True(Play.Shown("sniperImage"));
+        Play.Do("click LevelButtons.Rifle");
+        Assert.False(load.interactable);
+        Assert.True(Play.Shown("rifleImage"));
+        Play.Do("click LevelButtons.Coins");
+        Assert.True(Play.Shown("purchaseFailedPanel"));
+        Assert.False(Play.Shown("SelectGunPanel"));
+        Play.Do("click LevelButtons.CoinsOK");
+        Assert.False(Play.Shown("purchaseFailedPanel"));
+        Assert.True(Play.Shown("SelectGunPanel"));
+        Assert.Equal(0, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void SavedProgressUnlocksWavesAndShowsStars()
+    {
+        Play.Start("WaveNo=3", "1Wave3Star=1", "2Wave2Star=1");
+        Assert.True(Play.Shown("level2") && Play.Shown("level3"));
+        Assert.False(Play.Shown("level4") || Play.Shown("locked2") || Play.Shown("locked3"));
+        Assert.True(Play.Shown("locked4"));
+        Assert.True(Play.Shown("W1S1") && Play.Shown("W1s2") && Play.Shown("W1S3"));
+        Assert.True(Play.Shown("W2S1") && Play.Shown("W2s2"));
+        Assert.False(Play.Shown("W2S3") || Play.Shown("W3S1"));
+
+        Play.Do("click MenuGUI.Play", "click MenuGUI.WaveMode");
+        Assert.True(Play.Find("WaveButton4").transform.FindChild("Star3").gameObject.activeSelf);
+        Assert.True(Play.Find("WaveButton4").GetComponent<StarList>().stars[0].activeSelf);
+        Assert.False(Play.Find("WaveButton5").transform.FindChild("Star1").gameObject.activeSelf);
+        PlayerPrefs.SetInt("WaveNo", 4);
+        Play.Do("wait 0.1");
+        Assert.False(Play.Find("WaveButton5").transform.FindChild("Star1").gameObject.activeSelf);
+        Play.Do("click WavePanel.Reload");
+        Assert.True(Play.Find("WaveButton5").transform.FindChild("Star1").gameObject.activeSelf);
+
+        Play.Do("key Delete");
+        Assert.False(PlayerPrefs.HasKey("WaveNo"));
+        Assert.DoesNotContain("WaveNo", File.ReadAllText(Engine.PrefsPath));
+        PlayerPrefs.SetInt("WaveNo", 2);
+        Play.Do("key F2");
+        Assert.False(PlayerPrefs.HasKey("WaveNo"));
+    }
+
+    [Fact]
+    public void StarsEarnedInAWaveAreShownAndSavedOnTheMenu()
+    {
+        Play.StartWave(1);
+        Play.Shoot(Play.Deer(1)[0]);
+        Play.Shoot(Play.Deer(1)[1]);
+        Play.Do("wait 5", "click GUIButtons.Menu", "wait 0.1");
+        Assert.True(Play.Shown("W1S1") && Play.Shown("W1s2") && Play.Shown("W1S3"));
+        Assert.Contains("1Wave3Star=1", File.ReadAllLines(Engine.PrefsPath));
+        Assert.Contains("WaveNo=2", File.ReadAllLines(Engine.PrefsPath));
+    }
+
+    [Fact]
+    public void TheBannerShowsOnTheMenuOnlyAndTheMenuShowsItsLoadedInterstitial()
+    {
+        Play.StartWave(1);
+        Assert.False(MoodyGoogleAdmobScript.bannerView.IsShowing);
+        Assert.False(MoodyGoogleAdmobScript.interstitial.IsLoaded());
+        Play.Do("click GUIButtons.Pause");
+        string output = Play.Output("click GUIButtons.Menu", "wait 0.1");
+        Assert.True(MoodyGoogleAdmobScript.bannerView.IsShowing);
+        Assert.Contains("HandleInterstitialLoaded event received", output);
+        Assert.Contains("HandleInterstitialOpened event received", output);
+        Assert.False(MoodyGoogleAdmobScript.interstitial.IsLoaded());
+    }
+}
