@@ -179,29 +179,29 @@ public class EnemyAI : MonoBehaviour
 	{
 		anim.CrossFade("run");
 
-		// Branches are tested in order and the first true one wins. The speeds are 10, 13, 14, 17
-		// and 20 for waves 4 to 8, and 5 otherwise.
-		if (KillCounter.wave3 || LevelButtons.waveNum==4) 
+		// The speed follows the current wave: 10, 13, 14, 17 and 20 for waves 4 to 8, and 5
+		// otherwise.
+		if (LevelButtons.waveNum==4) 
 		{
 			transform.position += transform.forward * 10 * Time.deltaTime;
 			Debug.Log ("Inside wave 4 check");
 		}
-		else if (KillCounter.wave4 || LevelButtons.waveNum==5) 
+		else if (LevelButtons.waveNum==5) 
 		{
 			transform.position += transform.forward * 13 * Time.deltaTime;
 			Debug.Log ("Inside wave 5 check");
 		}
-		else if (KillCounter.wave5 || LevelButtons.waveNum==6) 
+		else if (LevelButtons.waveNum==6) 
 		{
 			transform.position += transform.forward * 14 * Time.deltaTime;
 			Debug.Log ("Inside wave 6 check");
 		}
-		else if (KillCounter.wave6 || LevelButtons.waveNum==7) 
+		else if (LevelButtons.waveNum==7) 
 		{
 			transform.position += transform.forward * 17 * Time.deltaTime;
 			Debug.Log ("Inside wave 7 check");
 		}
-		else if (KillCounter.wave7 || LevelButtons.waveNum==8) 
+		else if (LevelButtons.waveNum==8) 
 		{
 			transform.position += transform.forward * 20 * Time.deltaTime;
 			Debug.Log ("Inside wave 8 check");

@@ -124,6 +124,7 @@ public class KillCounter : MonoBehaviour
     {
         missionPassed = false;
         missionFailed = false;
+        wave2 = wave3 = wave4 = wave5 = wave6 = wave7 = false;
         MoodyGoogleAdmobScript.loadInterstitialGP();
         finalButtonpressed = true;
         Time.timeScale = 1;
@@ -413,9 +414,8 @@ public class KillCounter : MonoBehaviour
         switch(killCounter)
         {
             case 2:
-                // booli guards wave 1 once per scene; waves 2 to 7 use static flags that are never
-                // reset here, so those waves clear once per app session unless other code resets
-                // them.
+                // booli guards wave 1 once per scene; waves 2 to 7 use static flags that Start
+                // resets, so each wave clears once per run.
                 if (booli == false && LevelButtons.waveNum == 1)
                 {
                     // waiting stops the clock until the WaitN break sets it back to false.

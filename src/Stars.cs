@@ -297,7 +297,7 @@ public class Stars : MonoBehaviour {
                 W2S3.SetActive(false);
             }
        //3
-        if (KillCounter.W3S1 && PlayerPrefs.GetInt("1StTimeWave3") <3)
+        if (KillCounter.W3S1 && PlayerPrefs.GetInt("1stTimeWave3") <3)
         {
           PlayerPrefs.SetInt("1stTimeWave3", 3);
 			    PlayerPrefs.SetInt("3Wave3Star", 1);

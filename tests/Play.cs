@@ -77,6 +77,18 @@ public static class Play
         Do("key F");
     }
 
+    /// <summary>Shoots the deer of the wave being played until it is cleared; the break follows.</summary>
+    public static void ClearWave(int wave)
+    {
+        for (int shot = 0; shot < 60 && LevelButtons.waveNum == wave && Deer(wave).Any(d => !d.GetComponent<EnemyAI>().isDead); shot++)
+        {
+            int kills = KillCounter.killCounter;
+            Shoot(Deer(wave).First(d => !d.GetComponent<EnemyAI>().isDead));
+            for (int frame = 0; frame < 500 && SniperScript.wasHeadShot | KillCounter.killCounter == kills; frame++) Do("wait 0.02");
+            Do("wait 0.1");
+        }
+    }
+
     /// <summary>What the program printed while the commands ran.</summary>
     public static string Output(params string[] commands)
     {
