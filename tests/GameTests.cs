@@ -35,8 +35,12 @@ public class GameTests
         Play.Do("wait 1.1", "key F", "wait 0.02");
         Assert.Equal(4, SniperScript.sniperBullets);
         Assert.True(Play.Find("Rifle").GetComponent<Animation>().IsPlaying("FullReload"));
-        Play.Do("wait 1.1", "key F");
+        int kills = KillCounter.killCounter;
+        Play.Do("wait 1");
+        Play.Aim(Play.Deer(8)[0]);
+        Play.Do("key F");
         Assert.Equal(3, SniperScript.sniperBullets);
+        Assert.Equal(kills, KillCounter.killCounter);
     }
 
     [Fact]
@@ -120,11 +124,9 @@ public class GameTests
     public void ClearingTheLastWaveShowsThePassedPanelAndItsButtons()
     {
         Play.StartWave(8);
-        for (int shot = 0; shot < 40 && KillCounter.killCounter < 14; shot++) Play.Shoot(Play.Deer(8).First(d => !d.GetComponent<EnemyAI>().isDead));
-        Play.Shoot(Play.Deer(8).First(d => !d.GetComponent<EnemyAI>().isDead));
-        for (int frame = 0; frame < 300 && KillCounter.killCounter < 15; frame++) Play.Do("wait 0.02");
+        Play.ClearWave(8);
         Assert.Equal(15, KillCounter.killCounter);
-        Play.Do("wait 3.9");
+        Play.Do("wait 3.8");
         Assert.False(Play.Shown("PassedPanel"));
         Play.Do("wait 0.3");
         Assert.True(Play.Shown("PassedPanel"));

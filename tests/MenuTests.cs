@@ -152,6 +152,19 @@ public class MenuTests
     }
 
     [Fact]
+    public void ReplayingAnEarlyWaveSlowlyLowersNeitherProgressNorStars()
+    {
+        Play.StartWave(1, "FirstTime1=1", "Help=1", "WaveNo=5", "1stTimeWave1=3", "1Wave3Star=1");
+        Play.Do("wait 20");
+        Play.ClearWave(1);
+        Assert.True(KillCounter.W1S3);
+        Assert.Equal(5, PlayerPrefs.GetInt("WaveNo"));
+        Play.Do("click GUIButtons.Menu", "wait 0.1");
+        Assert.False(PlayerPrefs.HasKey("1Wave1Star"));
+        Assert.True(Play.Shown("W1S3"));
+    }
+
+    [Fact]
     public void TheBannerShowsOnTheMenuOnlyAndTheMenuShowsItsLoadedInterstitial()
     {
         Play.StartWave(1);

@@ -77,7 +77,7 @@ public static class Play
         Do("key F");
     }
 
-    /// <summary>Shoots the deer of the wave being played until it is cleared; the break follows.</summary>
+    /// <summary>Shoots the deer of the wave being played until it is cleared or none is left.</summary>
     public static void ClearWave(int wave)
     {
         for (int shot = 0; shot < 60 && LevelButtons.waveNum == wave && Deer(wave).Any(d => !d.GetComponent<EnemyAI>().isDead); shot++)
