@@ -177,13 +177,12 @@ namespace UnityEngine
         public static Material skybox;
     }
 
+    /// <summary>Nothing is drawn here.</summary>
     public class ParticleSystem : Component
     {
-        public bool isPlaying;
+        public void Play() { }
 
-        public void Play() { isPlaying = true; }
-
-        public void Stop() { isPlaying = false; }
+        public void Stop() { }
     }
 
     public class WaitForSeconds

@@ -146,7 +146,7 @@ namespace UnityEngine
             timers.Add(new Timer(owner, routine, null, wait == null ? now : now + wait.seconds));
         }
 
-        internal static List<MonoBehaviour> LiveScripts()
+        static List<MonoBehaviour> LiveScripts()
         {
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
