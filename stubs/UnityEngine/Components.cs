@@ -199,11 +199,7 @@ namespace UnityEngine
         /// <summary>The live camera on the object tagged "MainCamera".</summary>
         public static Camera main
         {
-            get
-            {
-                GameObject o = Engine.objects.Find(c => c.tag == "MainCamera" && c.activeInHierarchy && c.GetComponent<Camera>() != null);
-                return o == null ? null : o.GetComponent<Camera>();
-            }
+            get { return Engine.objects.Where(o => o.tag == "MainCamera" && o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
         }
     }
 }
