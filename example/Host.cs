@@ -13,6 +13,7 @@ public static class Host
     {
         Scenes.Register();
         Engine.Load(0);
+        Engine.Frame();
     }
 
     public static void Command(string line)
@@ -21,44 +22,56 @@ public static class Host
         if (words.Length == 0) return;
         switch (words[0])
         {
-            case "click":
+            case "click" when words.Length == 2:
                 Click(words[1]);
                 Engine.Frame();
                 break;
-            case "key":
+            case "key" when words.Length == 2 && Enum.GetNames<KeyCode>().Contains(words[1]):
                 Engine.PressKey(Enum.Parse<KeyCode>(words[1]));
                 Engine.Frame();
                 break;
-            case "look":
-                Engine.Look(Number(words[1]), Number(words[2]));
+            case "look" when words.Length == 3 && Number(words[1], out float dx) && Number(words[2], out float dy):
+                Engine.Look(dx, dy);
                 Engine.Frame();
                 break;
-            case "wait":
-                Engine.Run(Number(words[1]));
+            case "wait" when words.Length == 2 && Number(words[1], out float seconds):
+                Engine.Run(seconds);
                 break;
             case "show":
                 foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
                 {
                     Text text = o.GetComponent<Text>();
-                    Console.WriteLine(o.name + " " + o.transform.position + (text == null ? "" : " = " + text.text));
+                    Image image = o.GetComponent<Image>();
+                    Camera camera = o.GetComponent<Camera>();
+                    string shown = text != null ? " = " + text.text
+                        : image != null && image.sprite != null ? " = " + image.sprite.name
+                        : camera != null ? " fov " + camera.fieldOfView.ToString("0.#", CultureInfo.InvariantCulture) : "";
+                    Console.WriteLine(o.name + " " + o.transform.position + shown);
                 }
                 break;
             default:
                 Console.WriteLine("Unknown command: " + line);
                 break;
         }
+        // A level loaded at the end of the last frame plays its first frame before the next command.
+        if (!Engine.SceneStarted) Engine.Frame();
     }
 
-    /// <summary>A button press: the named public method of the script's instance in the loaded scene.</summary>
+    /// <summary>
+    /// A button press: the named public method of the script's instance in the loaded scene,
+    /// unless the scene presses it through a button that is hidden or not interactable.
+    /// </summary>
     static void Click(string target)
     {
         string[] parts = target.Split('.');
         Type type = typeof(KillCounter).Assembly.GetType(parts[0]);
         Component script = type == null ? null : Engine.Objects.Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null);
         System.Reflection.MethodInfo method = type == null || parts.Length < 2 ? null : type.GetMethod(parts[1], Type.EmptyTypes);
+        GameObject button = Scenes.ButtonFor(target);
         if (script == null || method == null) Console.WriteLine("Nothing to click: " + target);
+        else if (button != null && !(button.activeInHierarchy && button.GetComponent<Button>().interactable)) Console.WriteLine("Can't press " + button.name + ": it is hidden or not interactable");
         else method.Invoke(script, null);
     }
 
-    static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
+    static bool Number(string word, out float value) { return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value); }
 }

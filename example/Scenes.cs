@@ -16,10 +16,20 @@ public static class Scenes
     /// <summary>The scene's objects by name; script fields of the same name share one.</summary>
     static Dictionary<string, GameObject> named = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
 
+    /// <summary>The menu's buttons that the game gates, by the Script.Method that each one presses.</summary>
+    static Dictionary<string, GameObject> gates = new Dictionary<string, GameObject>();
+
     public static void Register()
     {
         Engine.RegisterLevel(0, Menu);
         Engine.RegisterLevel(1, Game);
+    }
+
+    /// <summary>The button of the loaded scene that presses the Script.Method, or null when it is pressed directly.</summary>
+    public static GameObject ButtonFor(string target)
+    {
+        GameObject button;
+        return gates.TryGetValue(target, out button) ? button : null;
     }
 
     static void Menu()
@@ -31,8 +41,12 @@ public static class Scenes
         gui.moreGames = "https://example.com/more";
         gui.menuDeer = new[] { Obj("MenuDeer1", null, true, -5, 0, 20), Obj("MenuDeer2", null, true, 5, 0, 25) };
         Obj("MenuPanel");
-        for (int wave = 2; wave <= 8; wave++) Obj("locked" + wave);
-        Share(Obj("SelectGunPanel", null, false), "GunsPanel");
+        for (int wave = 2; wave <= 8; wave++)
+        {
+            Obj("locked" + wave);
+            Press("LevelButtons.Wave" + wave, Obj("level" + wave, null, false));
+        }
+        Press("LevelButtons.LoadWaves", Obj("loadWaves", Share(Obj("SelectGunPanel", null, false), "GunsPanel")));
         GameObject sound = Obj("soundButton");
         sound.AddComponent<Button>();
         sound.AddComponent<Image>();
@@ -57,9 +71,16 @@ public static class Scenes
         FillAll();
     }
 
+    static void Press(string target, GameObject button)
+    {
+        button.AddComponent<Button>();
+        gates[target] = button;
+    }
+
     static void Game()
     {
         named.Clear();
+        gates.Clear();
         GameObject camera = Obj("Main Camera", null, true, 0, 1, 0);
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();

@@ -179,6 +179,7 @@ public class GameTests
         Play.StartWave(1);
         FPSController look = Play.Script<FPSController>();
         Play.Do("click ZoomInOut.GetZoom", "wait 3");
+        Assert.Contains("Main Camera (0.0, 1.0, 0.0) fov 20" + System.Environment.NewLine, Play.Output("show"));
         Assert.True(Play.Shown("Scope"));
         Assert.False(Play.Shown("crosshair") || Play.Shown("pauseButton"));
         Assert.Equal(1.5f, look.sensitivityX);
@@ -250,11 +251,11 @@ public class GameTests
         Assert.False(Play.Shown("HUDPanel"));
         float clock = KillCounter.timer;
         Play.Do("click GUIButtons.Resume", "wait 1");
-        Assert.Equal(clock - 1, KillCounter.timer, 1);
+        Assert.Equal(clock - 1, KillCounter.timer, 0.05f);
         Assert.True(Play.Shown("HUDPanel"));
         Play.Do("key Escape", "wait 1");
         Assert.True(Play.Shown("PausePanel"));
-        Assert.Equal(clock - 1, KillCounter.timer, 1);
+        Assert.Equal(clock - 1, KillCounter.timer, 0.05f);
         Play.Do("key Escape");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Play.Shown("PausePanel"));
@@ -264,9 +265,10 @@ public class GameTests
         Assert.Equal(0, KillCounter.killCounter);
         Assert.Equal(3, Play.Deer(2).Count);
         Assert.True(Play.Shown("obj2"));
-        Play.Do("click GUIButtons.Pause", "click GUIButtons.Menu", "wait 0.1");
+        Play.Do("click GUIButtons.Pause", "click GUIButtons.Menu", "click MenuGUI.Options");
         Assert.Equal(0, Application.loadedLevel);
         Assert.Equal(1, Time.timeScale);
+        Assert.True(Play.Shown("OptionsPanel"));
     }
 
     [Fact]

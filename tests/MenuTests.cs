@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,10 +19,11 @@ public class MenuTests
     [Fact]
     public void ButtonsAndEscapeMoveBetweenThePanels()
     {
-        Play.Start();
+        Play.Start("WaveNo=2");
         AssertPanel("MenuPanel");
         Play.Do("click MenuGUI.Play");
         AssertPanel("ModePanel");
+        foreach (string typo in new[] { "key Space", "click", "wait x", "look 1" }) Assert.Contains("Unknown command: " + typo, Play.Output(typo));
         Play.Do("click MenuGUI.WaveMode");
         AssertPanel("WavePanel");
         Play.Do("click LevelButtons.Wave1");
@@ -73,6 +75,7 @@ public class MenuTests
         Play.Do("click MenuGUI.ToggleSound");
         Assert.Equal(0, AudioListener.volume);
         Assert.Equal("soundOffImage", icon.sprite.name);
+        Assert.Contains("soundButton (0.0, 0.0, 0.0) = soundOffImage", Play.Output("show"));
         Play.Do("click MenuGUI.ToggleSound");
         Assert.Equal(1, AudioListener.volume);
         Assert.Equal("soundOnImage", icon.sprite.name);
@@ -93,7 +96,7 @@ public class MenuTests
     [Fact]
     public void RifleLocksLoadingAndCoinsNeverBuy()
     {
-        Play.Start();
+        Play.Start("WaveNo=2");
         Button load = Play.Find("loadWaves").GetComponent<Button>();
         Play.Do("click MenuGUI.Play", "click MenuGUI.WaveMode", "click LevelButtons.Wave2", "click LevelButtons.Sniper");
         Assert.True(load.interactable);
@@ -101,6 +104,7 @@ public class MenuTests
         Play.Do("click LevelButtons.Rifle");
         Assert.False(load.interactable);
         Assert.True(Play.Shown("rifleImage"));
+        Assert.Contains("Can't press loadWaves", Play.Output("click LevelButtons.LoadWaves"));
         Play.Do("click LevelButtons.Coins");
         Assert.True(Play.Shown("purchaseFailedPanel"));
         Assert.False(Play.Shown("SelectGunPanel"));
@@ -122,6 +126,8 @@ public class MenuTests
         Assert.False(Play.Shown("W2S3") || Play.Shown("W3S1"));
 
         Play.Do("click MenuGUI.Play", "click MenuGUI.WaveMode");
+        Assert.Contains("Can't press level4", Play.Output("click LevelButtons.Wave4"));
+        Assert.True(Play.Shown("WavePanel"));
         Assert.True(Play.Find("WaveButton4").transform.FindChild("Star3").gameObject.activeSelf);
         Assert.True(Play.Find("WaveButton4").GetComponent<StarList>().stars[0].activeSelf);
         Assert.False(Play.Find("WaveButton5").transform.FindChild("Star1").gameObject.activeSelf);
@@ -164,15 +170,21 @@ public class MenuTests
         Assert.True(Play.Shown("W1S3"));
     }
 
+    /// <summary>The ads stand-in's last line about the banner: whether it was left shown or hidden.</summary>
+    static string LastBannerLine(string output)
+    {
+        return output.Split(System.Environment.NewLine).Last(line => line.StartsWith("[ad] banner"));
+    }
+
     [Fact]
     public void TheBannerShowsOnTheMenuOnlyAndTheMenuShowsItsLoadedInterstitial()
     {
-        Play.StartWave(1);
-        Assert.False(MoodyGoogleAdmobScript.bannerView.IsShowing);
+        Play.Start("FirstTime1=1", "Help=1");
+        Assert.Equal("[ad] banner hidden", LastBannerLine(Play.Output("click MenuGUI.Play", "click MenuGUI.WaveMode", "click LevelButtons.Wave1", "click LevelButtons.Sniper", "click LevelButtons.LoadWaves", "wait 0.1")));
         Assert.False(MoodyGoogleAdmobScript.interstitial.IsLoaded());
         Play.Do("click GUIButtons.Pause");
         string output = Play.Output("click GUIButtons.Menu", "wait 0.1");
-        Assert.True(MoodyGoogleAdmobScript.bannerView.IsShowing);
+        Assert.Equal("[ad] banner shown", LastBannerLine(output));
         Assert.Contains("HandleInterstitialLoaded event received", output);
         Assert.Contains("HandleInterstitialOpened event received", output);
         Assert.False(MoodyGoogleAdmobScript.interstitial.IsLoaded());

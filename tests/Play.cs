@@ -32,7 +32,6 @@ public static class Play
         Engine.PrefsPath = Path.GetTempFileName();
         File.WriteAllLines(Engine.PrefsPath, savedPrefs);
         Host.Start();
-        Engine.Frame();
     }
 
     public static void Do(params string[] commands)
@@ -43,7 +42,7 @@ public static class Play
     /// <summary>Picks a wave and the sniper on the menu and plays into the game past the help.</summary>
     public static void StartWave(int wave, params string[] savedPrefs)
     {
-        Start(savedPrefs.Length > 0 ? savedPrefs : new[] { "FirstTime1=1", "Help=1" });
+        Start(savedPrefs.Length > 0 ? savedPrefs : new[] { "FirstTime1=1", "Help=1", "WaveNo=" + wave });
         Do("click MenuGUI.Play", "click MenuGUI.WaveMode", "click LevelButtons.Wave" + wave, "click LevelButtons.Sniper", "click LevelButtons.LoadWaves", "wait 0.1");
     }
 

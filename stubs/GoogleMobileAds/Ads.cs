@@ -56,18 +56,13 @@ namespace GoogleMobileAds.Api
     {
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
 
-        /// <summary>Whether the banner is on screen.</summary>
-        public bool IsShowing { get; private set; }
-
         public void Show()
         {
-            IsShowing = true;
             Console.WriteLine("[ad] banner shown");
         }
 
         public void Hide()
         {
-            IsShowing = false;
             Console.WriteLine("[ad] banner hidden");
         }
     }

@@ -27,7 +27,7 @@ namespace UnityEngine
         static Dictionary<int, Action> levels = new Dictionary<int, Action>();
         static List<KeyValuePair<GameObject, double>> destroys = new List<KeyValuePair<GameObject, double>>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        static long frameCount;
+        static long frameCount, loadFrame;
 
         internal class Timer
         {
@@ -52,6 +52,9 @@ namespace UnityEngine
         /// <summary>The objects of the loaded scene, live or not.</summary>
         public static IEnumerable<GameObject> Objects { get { return objects; } }
 
+        /// <summary>Whether the loaded scene has played its first frame.</summary>
+        public static bool SceneStarted { get { return frameCount > loadFrame; } }
+
         /// <summary>A template that is cloned but never runs itself, as a prefab in Unity.</summary>
         public static void MakePrefab(GameObject template)
         {
@@ -71,6 +74,7 @@ namespace UnityEngine
             sinceLoad = 0;
             loadedLevel = index;
             pendingLevel = -1;
+            loadFrame = frameCount;
             levels[index]();
         }
 
