@@ -179,8 +179,7 @@ public class MenuTests
     [Fact]
     public void TheBannerShowsOnTheMenuOnlyAndTheMenuShowsItsLoadedInterstitial()
     {
-        Play.Start("FirstTime1=1", "Help=1");
-        Assert.Equal("[ad] banner hidden", LastBannerLine(Play.Output("click MenuGUI.Play", "click MenuGUI.WaveMode", "click LevelButtons.Wave1", "click LevelButtons.Sniper", "click LevelButtons.LoadWaves", "wait 0.1")));
+        Assert.Equal("[ad] banner hidden", LastBannerLine(Play.StartWave(1)));
         Assert.False(MoodyGoogleAdmobScript.interstitial.IsLoaded());
         Play.Do("click GUIButtons.Pause");
         string output = Play.Output("click GUIButtons.Menu", "wait 0.1");

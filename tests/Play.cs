@@ -39,11 +39,11 @@ public static class Play
         foreach (string command in commands) Host.Command(command);
     }
 
-    /// <summary>Picks a wave and the sniper on the menu and plays into the game past the help.</summary>
-    public static void StartWave(int wave, params string[] savedPrefs)
+    /// <summary>Picks a wave and the sniper on the menu and plays into the game past the help; returns what that printed.</summary>
+    public static string StartWave(int wave, params string[] savedPrefs)
     {
         Start(savedPrefs.Length > 0 ? savedPrefs : new[] { "FirstTime1=1", "Help=1", "WaveNo=" + wave });
-        Do("click MenuGUI.Play", "click MenuGUI.WaveMode", "click LevelButtons.Wave" + wave, "click LevelButtons.Sniper", "click LevelButtons.LoadWaves", "wait 0.1");
+        return Output("click MenuGUI.Play", "click MenuGUI.WaveMode", "click LevelButtons.Wave" + wave, "click LevelButtons.Sniper", "click LevelButtons.LoadWaves", "wait 0.1");
     }
 
     public static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(o => o.name == name); }
