@@ -57,7 +57,8 @@ public static class Scenes
         {
             GameObject button = Obj("WaveButton" + (i + 1), wavePanel);
             buttons[i] = button.AddComponent<Button>();
-            GameObject[] stars = { Obj("Star1", button, false), Obj("Star2", button, false), Obj("Star3", button, false) };
+            foreach (string frame in new[] { "Star1", "Star2", "Star3" }) Obj(frame, button, false);
+            GameObject[] stars = { Obj("Gold1", button, false), Obj("Gold2", button, false), Obj("Gold3", button, false) };
             button.AddComponent<StarList>().stars = stars;
         }
         wavePanel.AddComponent<WavePanel>().buttons = buttons;

@@ -158,8 +158,9 @@ public class Aurochs : MonoBehaviour {
 		isDead=true;
 		anim.CrossFade("death");
 		gameObject.GetComponent<AudioSource>().PlayOneShot(Cow);
-		Destroy(gameObject,3);
-		// Failed runs 2 s after the kill. The object is destroyed 3 s after the kill.
+		Destroy(gameObject,4);
+		// Failed runs 2 s after the kill and ShowButtons 1 s later. The object is destroyed 4 s
+		// after the kill, so the destroy cannot cancel ShowButtons.
 		Invoke("Failed",2f);
 	}
 

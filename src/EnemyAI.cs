@@ -122,13 +122,11 @@ public class EnemyAI : MonoBehaviour
 				}
 			}
 		}
-		// The first deer whose Update sees the shot clears the static flag, so deer that update
-		// later in that frame do not switch to run. runTimer is not reset, so the run continues
-		// from its current count.
+		// Every deer switches to run while the shot's flag is up; SniperScript lowers it once
+		// all have updated. runTimer is not reset, so the run continues from its current count.
 		if(SniperScript.hasShot)
 		{
 			state=DeerStates.run;
-			SniperScript.hasShot=false;
 		}
 
 	}

@@ -23,6 +23,7 @@ public class EscapeHandler : MonoBehaviour {
 				HUD.SetActive(false);
 				Pause.SetActive(true);
 				Time.timeScale = 0;
+				GUIButtons.paused = true;
 			}
 			else
 				if (Pause.activeSelf ==true)
@@ -31,6 +32,7 @@ public class EscapeHandler : MonoBehaviour {
 				Pause.SetActive(false);
 				HUD.SetActive(true);
 				Time.timeScale = 1;
+				GUIButtons.paused = false;
 	}
 
 

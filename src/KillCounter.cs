@@ -265,15 +265,15 @@ public class KillCounter : MonoBehaviour
         {
             timeLabel.color = Color.yellow;
         }
-        // Each wave's rating is stored once, guarded by its waveNCheck flag; a clear while the
-        // share sits in a gap band records no stars until the share leaves it.
-        if (wave1Clear && CalcPerc() > 60 && !wave1Check)
+        // Each wave's rating is stored once, guarded by its waveNCheck flag, as the stars show it:
+        // three from 50 up, two from 40 up, else one.
+        if (wave1Clear && CalcPerc() >= 50 && !wave1Check)
         {
             W1S1 = true;
             Debug.Log("In wis1");
             wave1Check = true;
         }
-        else if (wave1Clear && (CalcPerc() < 50 && CalcPerc() >40)&& !wave1Check)
+        else if (wave1Clear && (CalcPerc() < 50 && CalcPerc() >=40)&& !wave1Check)
         {
             W1s2 = true;
             Debug.Log("In wis2");
@@ -286,13 +286,13 @@ public class KillCounter : MonoBehaviour
             wave1Check = true;
         }
         ////wave 2//
-        if (wave2Clear && CalcPerc() > 60&&!wave2Check)
+        if (wave2Clear && CalcPerc() >= 50&&!wave2Check)
         {
             W2S1 = true;
             Debug.Log("In w2s1");
             wave2Check = true;
         }
-        if (wave2Clear &&(CalcPerc() < 50 &&CalcPerc()>40) && !wave2Check)
+        if (wave2Clear &&(CalcPerc() < 50 &&CalcPerc()>=40) && !wave2Check)
         {
             W2s2 = true;
             Debug.Log("In w2s2");
@@ -307,13 +307,13 @@ public class KillCounter : MonoBehaviour
 
 
         //Wave3/
-        if (wave3Clear && CalcPerc() > 60 && !wave3Check)
+        if (wave3Clear && CalcPerc() >= 50 && !wave3Check)
         {
             W3S1 = true;
             Debug.Log("In w3s1");
             wave3Check = true;
         }
-        if (wave3Clear && (CalcPerc() < 50 &&CalcPerc()>40) && !wave3Check)
+        if (wave3Clear && (CalcPerc() < 50 &&CalcPerc()>=40) && !wave3Check)
         {
             W3s2 = true;
             Debug.Log("In w3s2");
@@ -326,12 +326,12 @@ public class KillCounter : MonoBehaviour
             wave3Check = true;
         }
         //Wave 4
-        if (wave4Clear && CalcPerc() > 60 && !wave4Check)
+        if (wave4Clear && CalcPerc() >= 50 && !wave4Check)
         {
             W4S1 = true;
             wave4Check = true;
         }
-        if (wave4Clear && (CalcPerc() < 50 && CalcPerc()>40) && !wave4Check)
+        if (wave4Clear && (CalcPerc() < 50 && CalcPerc()>=40) && !wave4Check)
         {
             W4s2 = true;
             wave4Check = true;
@@ -342,12 +342,12 @@ public class KillCounter : MonoBehaviour
             wave4Check = true;
         }
         //wave 5
-        if (wave5Clear && CalcPerc() > 60 && !wave5Check)
+        if (wave5Clear && CalcPerc() >= 50 && !wave5Check)
         {
             W5S1 = true;
             wave5Check = true;
         }
-        if (wave5Clear && (CalcPerc() < 50 && CalcPerc()>40) && !wave5Check)
+        if (wave5Clear && (CalcPerc() < 50 && CalcPerc()>=40) && !wave5Check)
         {
             W5s2 = true;
             wave5Check = true;
@@ -358,12 +358,12 @@ public class KillCounter : MonoBehaviour
             wave5Check = true;
         }
         //wave 6
-        if (wave6Clear && CalcPerc() > 60 && !wave6Check)
+        if (wave6Clear && CalcPerc() >= 50 && !wave6Check)
         {
             W6S1 = true;
             wave6Check = true;
         }
-        if (wave6Clear && (CalcPerc() < 50 && CalcPerc()>40) && !wave6Check)
+        if (wave6Clear && (CalcPerc() < 50 && CalcPerc()>=40) && !wave6Check)
         {
             W6s2 = true;
             wave6Check = true;
@@ -374,12 +374,12 @@ public class KillCounter : MonoBehaviour
             wave6Check = true;
         }
         //wave7
-        if (wave7Clear && CalcPerc() > 60 && !wave7Check)
+        if (wave7Clear && CalcPerc() >= 50 && !wave7Check)
         {
             W7S1 = true;
             wave7Check = true;
         }
-        if (wave7Clear && (CalcPerc() < 50 && CalcPerc()>40) && !wave7Check)
+        if (wave7Clear && (CalcPerc() < 50 && CalcPerc()>=40) && !wave7Check)
         {
             W7s2 = true;
             wave7Check = true;
@@ -391,13 +391,13 @@ public class KillCounter : MonoBehaviour
             wave7Check = true;
         }
         //wave8
-        if (wave8Clear && CalcPerc() > 60 && !wave8Check)
+        if (wave8Clear && CalcPerc() >= 50 && !wave8Check)
         {
             W8S1 = true;
             wave8Check = true;
             UnityEngine.Debug.Log("Wave8check is true");
         }
-        if (wave8Clear && (CalcPerc() < 50 && CalcPerc()>40) && !wave8Check)
+        if (wave8Clear && (CalcPerc() < 50 && CalcPerc()>=40) && !wave8Check)
         {
             wave8Check = true;
             W8s2 = true;
@@ -580,13 +580,14 @@ public class KillCounter : MonoBehaviour
 
             case 15:
 
-                // The last wave has no once-only guard, so while the count stays at 15 this runs
-                // every frame and restarts Victory each time unless a headshot is playing.
+                // Victory starts once, when no headshot is playing; lowering finalButtonpressed
+                // stops the clock until the scene is loaded again.
                 wave8Clear = true;
                 
                     UnityEngine.Debug.Log("Bas ker dy zaalim aadmi");
-                if (!SniperScript.wasHeadShot)
+                if (!SniperScript.wasHeadShot && finalButtonpressed)
                 {
+                    finalButtonpressed = false;
                     StartCoroutine("Victory");
                 }
                 break;

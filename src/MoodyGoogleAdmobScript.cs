@@ -51,6 +51,11 @@ public class MoodyGoogleAdmobScript : MonoBehaviour
 
 	private void RequestBanner()
 	{
+		// The banner of an earlier load of the scene is destroyed before the new one replaces it.
+		if (bannerView != null)
+		{
+			bannerView.Destroy();
+		}
 		bannerView = new BannerView(Banner_Id, AdSize.SmartBanner, AdPosition.Bottom);
 
 		bannerView.AdLoaded += HandleAdLoaded;

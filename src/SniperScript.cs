@@ -61,6 +61,7 @@ public class SniperScript : MonoBehaviour {
 
 	private bool bs;
 	public static bool hasShot;
+	static int shotFrame;
 
 	void Start () {
 		wasHeadShot = headShot = false;
@@ -71,6 +72,10 @@ public class SniperScript : MonoBehaviour {
 	}
 
 	void Update () {
+		// hasShot stays up for a whole frame after the shot's, so every deer sees it.
+		if (hasShot && Time.frameCount > shotFrame + 1) {
+			hasShot = false;
+		}
 		// Reload waits until the AudioSource goes quiet, so the last shot's sound finishes first.
 		// Zoom is dropped during the reload and restored by ReloadDelay.
 		if (sniperBullets <= 0) {
@@ -135,8 +140,8 @@ public class SniperScript : MonoBehaviour {
 
 	public void Fire () {
 		// Shots are spaced at least fireRate seconds apart. With fireRate 1, that is at most one
-		// shot per second.
-		if (Time.time > nextFire && sniperBullets > 0) {
+		// shot per second. None is fired while a headshot's bullet is followed, whose hit it keeps.
+		if (Time.time > nextFire && sniperBullets > 0 && !wasHeadShot) {
 			nextFire = Time.time + fireRate;
 			sniperBullets--;
 			SniperShoot();
@@ -155,6 +160,7 @@ public class SniperScript : MonoBehaviour {
 				}
 				
 				hasShot = true;
+				shotFrame = Time.frameCount;
 				gameObject.GetComponent<AudioSource>().clip = sShoot;
 				gameObject.GetComponent<AudioSource>().PlayOneShot(sShoot);
 				anim.Play("Shoot");
@@ -258,6 +264,7 @@ public class SniperScript : MonoBehaviour {
 		yield return new WaitForSeconds (anim.GetClip("FullReload").length);
 		if (wasZooming == true) {
 			Zooming = true;
+			wasZooming = false;
 		}
 	}
 

@@ -22,14 +22,13 @@ public class WavePanel : MonoBehaviour {
                 button.transform.FindChild("Star2").gameObject.SetActive(true);
                 button.transform.FindChild("Star3").gameObject.SetActive(true);
 				
-				// Every button reads wave 1's keys, so all unlocked buttons show the same star
-				// count.
-				int Wave3Star=PlayerPrefs.GetInt("1Wave3Star");
-				int Wave2Star=PlayerPrefs.GetInt("1Wave2Star");
-				int Wave1Star=PlayerPrefs.GetInt("1Wave1Star");
-				// Each key is 0 or 1, so TriggerStar is at most 1 and only the first star entry is
-				// switched on here.
-				int TriggerStar=Mathf.Max(Mathf.Max(Wave3Star,Wave2Star),Wave1Star);
+				// Button i reads the keys of wave i + 1.
+				int Wave3Star=PlayerPrefs.GetInt((i+1)+"Wave3Star");
+				int Wave2Star=PlayerPrefs.GetInt((i+1)+"Wave2Star");
+				int Wave1Star=PlayerPrefs.GetInt((i+1)+"Wave1Star");
+				// Each key is 0 or 1, so it is weighted by its star count before the highest is
+				// taken.
+				int TriggerStar=Mathf.Max(Mathf.Max(Wave3Star*3,Wave2Star*2),Wave1Star);
 				if(TriggerStar>0)
 				{
 				for(int j = 0; j < TriggerStar; j++)

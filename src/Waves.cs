@@ -19,9 +19,9 @@ public class Waves : MonoBehaviour {
         if (Waves.timer > 0)
             {
             Waves.timer -= Time.deltaTime;
-            // Seconds are not zero-padded, so 65 seconds shows as "1:5"; the last frame can also
-            // go slightly below zero.
-            timeLeft.text = (((int)Waves.timer / 60)).ToString() + ":" + (((int)Waves.timer % 60)).ToString();
+            // Seconds are zero-padded, so 65 seconds shows as "1:05"; the last frame can also go
+            // slightly below zero.
+            timeLeft.text = (((int)Waves.timer / 60)).ToString() + ":" + (((int)Waves.timer % 60)).ToString("00");
         }
 
 

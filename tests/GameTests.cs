@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -41,6 +42,15 @@ public class GameTests
         Play.Do("key F");
         Assert.Equal(3, SniperScript.sniperBullets);
         Assert.Equal(kills, KillCounter.killCounter);
+
+        // A reload in the scope brings the zoom back after it; a later one outside does not.
+        string[] emptyMagazine = { "wait 1.1", "key F", "wait 1.1", "key F", "wait 1.1", "key F", "wait 1.1", "key F", "wait 2.5" };
+        Play.Do("wait 1.5", "look 0 20", "click ZoomInOut.GetZoom");
+        Play.Do(emptyMagazine);
+        Assert.True(SniperScript.Zooming);
+        Play.Do("click SniperScript.Zoomin", "click ZoomInOut.GetZoom");
+        Play.Do(emptyMagazine);
+        Assert.False(SniperScript.Zooming);
     }
 
     [Fact]
@@ -58,6 +68,8 @@ public class GameTests
         Play.Shoot(last);
         Assert.True(SniperScript.wasHeadShot);
         Assert.False(last.GetComponent<EnemyAI>().isDead);
+        // A shot fired while the bullet is followed leaves its hit alone.
+        Play.Do("wait 1.05", "look 0 20", "key F");
         var scales = new List<float>();
         for (int frame = 0; frame < 100 && !last.GetComponent<EnemyAI>().isDead; frame++)
         {
@@ -104,6 +116,12 @@ public class GameTests
         Assert.False(Play.Shown("newWave") || Play.Shown("obj1"));
         Assert.True(Play.Shown("obj2"));
         Assert.InRange(KillCounter.timer, 40, 41);
+
+        // Cleared with 50 to 60 percent of the time left, where the three stars still show: rated at once.
+        Play.Do("wait 14");
+        Play.ClearWave(2);
+        Assert.InRange(KillCounter.CalcPerc(), 50, 60);
+        Assert.True(KillCounter.W2S1 && Play.Shown("newWave"));
     }
 
     [Fact]
@@ -126,14 +144,17 @@ public class GameTests
         Play.StartWave(8);
         Play.ClearWave(8);
         Assert.Equal(15, KillCounter.killCounter);
-        Play.Do("wait 3.8");
+        string output = Play.Output("wait 3.8");
         Assert.False(Play.Shown("PassedPanel"));
+        Assert.Single(Regex.Matches(output, "Game Over"));
         Play.Do("wait 0.3");
         Assert.True(Play.Shown("PassedPanel"));
         Assert.False(Play.Shown("HUDPanel") || Play.Shown("passedMenuButton"));
         Play.Do("wait 1");
         Assert.True(Play.Shown("passedMenuButton") && Play.Shown("passedRestartButton"));
         Assert.True(KillCounter.GameOver);
+        Play.Do("wait 135");
+        Assert.False(Play.Shown("FailedPanel"));
         Play.Do("click GUIButtons.Restart", "wait 0.1");
         Assert.Equal(1, LevelButtons.waveNum);
         Assert.True(Play.Shown("obj1"));
@@ -303,11 +324,11 @@ public class GameTests
     }
 
     [Fact]
-    public void AShotMakesADeerRunOff()
+    public void AShotMakesEveryDeerRunOff()
     {
         Play.StartWave(2);
         Play.Do("look 0 20", "key F");
-        Assert.Single(Play.Deer(2), d => d.GetComponent<EnemyAI>().state == EnemyAI.DeerStates.run);
+        Assert.All(Play.Deer(2), d => Assert.Equal(EnemyAI.DeerStates.run, d.GetComponent<EnemyAI>().state));
     }
 
     [Fact]

@@ -129,7 +129,7 @@ public class MenuTests
         Assert.Contains("Can't press level4", Play.Output("click LevelButtons.Wave4"));
         Assert.True(Play.Shown("WavePanel"));
         Assert.True(Play.Find("WaveButton4").transform.FindChild("Star3").gameObject.activeSelf);
-        Assert.True(Play.Find("WaveButton4").GetComponent<StarList>().stars[0].activeSelf);
+        Assert.Equal(new[] { 3, 2, 0, 0 }, Enumerable.Range(1, 4).Select(wave => Play.Find("WaveButton" + wave).GetComponent<StarList>().stars.Count(star => star.activeSelf)));
         Assert.False(Play.Find("WaveButton5").transform.FindChild("Star1").gameObject.activeSelf);
         PlayerPrefs.SetInt("WaveNo", 4);
         Play.Do("wait 0.1");
@@ -184,6 +184,7 @@ public class MenuTests
         Play.Do("click GUIButtons.Pause");
         string output = Play.Output("click GUIButtons.Menu", "wait 0.1");
         Assert.Equal("[ad] banner shown", LastBannerLine(output));
+        Assert.Contains("[ad] banner destroyed", output);
         Assert.Contains("HandleInterstitialLoaded event received", output);
         Assert.Contains("HandleInterstitialOpened event received", output);
         Assert.False(MoodyGoogleAdmobScript.interstitial.IsLoaded());

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plugin (GoogleMobileAds.Api), an ad service that no registry
-// serves and that is not rebuilt. There is no ad network here: an ad loads at once, and showing
-// one only prints a line.
+// serves and that is not rebuilt. There is no ad network here: an ad loads at once, and showing,
+// hiding or destroying one only prints a line.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -64,6 +64,11 @@ namespace GoogleMobileAds.Api
         public void Hide()
         {
             Console.WriteLine("[ad] banner hidden");
+        }
+
+        public void Destroy()
+        {
+            Console.WriteLine("[ad] banner destroyed");
         }
     }
 

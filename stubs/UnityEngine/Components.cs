@@ -16,6 +16,8 @@ namespace UnityEngine
         public static float time { get { return (float)Engine.now; } }
 
         public static float timeSinceLevelLoad { get { return (float)Engine.sinceLoad; } }
+
+        public static int frameCount { get { return (int)Engine.frameCount; } }
     }
 
     public enum KeyCode { Delete, Escape, F, F1, F2 }

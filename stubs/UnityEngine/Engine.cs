@@ -27,7 +27,8 @@ namespace UnityEngine
         static Dictionary<int, Action> levels = new Dictionary<int, Action>();
         static List<KeyValuePair<GameObject, double>> destroys = new List<KeyValuePair<GameObject, double>>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        static long frameCount, loadFrame;
+        internal static long frameCount;
+        static long loadFrame;
 
         internal class Timer
         {
