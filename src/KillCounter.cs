@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class KillCounter : MonoBehaviour
 {
-    bool booli = false;
+    bool wave1 = false;
     public static int killCounter;
     public GameObject obj1;
     public GameObject obj2;
@@ -414,9 +414,9 @@ public class KillCounter : MonoBehaviour
         switch(killCounter)
         {
             case 2:
-                // booli guards wave 1 once per scene; waves 2 to 7 use static flags that Start
+                // wave1 guards wave 1 once per scene; waves 2 to 7 use static flags that Start
                 // resets, so each wave clears once per run.
-                if (booli == false && LevelButtons.waveNum == 1)
+                if (wave1 == false && LevelButtons.waveNum == 1)
                 {
                     // waiting stops the clock until the WaitN break sets it back to false.
                     waiting = true;
@@ -440,7 +440,7 @@ public class KillCounter : MonoBehaviour
                     LevelButtons.waveNum++;
                     // Counter back to 0 so the next wave counts its own kills.
                     killCounter =0;
-                    booli = true;
+                    wave1 = true;
                 }
             break;
             case 3:
