@@ -138,7 +138,7 @@ public class KillCounter : MonoBehaviour
         // obj1 here.
         if (LevelButtons.waveNum == 1||LevelButtons.waveNum==0)
         {
-            toKill.text = "/ 2".ToString();
+            toKill.text = "/ 2";
             LevelButtons.waveNum = 1;
             // Start sets each wave's clock one second higher than the wave select screen, for
             // example 31 for wave 1 against 30.
@@ -148,43 +148,43 @@ public class KillCounter : MonoBehaviour
         // The waveNClear fields are false at Start, so in practice only waveNum picks the branch.
         if (LevelButtons.waveNum == 2 || wave1Clear)
         {
-            toKill.text = "/ 3".ToString();
+            toKill.text = "/ 3";
             totalTime = 46;
             timer = 46;
         }
         if (LevelButtons.waveNum == 3 || wave2Clear)
         {
-            toKill.text = "/ 5".ToString();
+            toKill.text = "/ 5";
             totalTime = 61;
             timer= 61;
         }
         if (LevelButtons.waveNum ==4 || wave3Clear)
         {
-            toKill.text = "/ 7".ToString();
+            toKill.text = "/ 7";
             totalTime = 76;
             timer = 76;
         }
         if (LevelButtons.waveNum == 5|| wave4Clear)
         {
-            toKill.text = "/ 9".ToString();
+            toKill.text = "/ 9";
             totalTime = 91;
             timer= 91;
         }
         if (LevelButtons.waveNum == 6 || wave5Clear)
         {
-            toKill.text = "/ 11".ToString();
+            toKill.text = "/ 11";
             totalTime = 101.0f;
             timer=101.0f;
         }
         if (LevelButtons.waveNum == 7|| wave6Clear)
         {
-            toKill.text = "/ 13".ToString();
+            toKill.text = "/ 13";
             totalTime = 116;
             timer = 116;
         }
         if (LevelButtons.waveNum ==8 || wave7Clear)
         {
-            toKill.text = "/ 15".ToString();
+            toKill.text = "/ 15";
             totalTime = 131;
             timer = 131;
         }
@@ -245,8 +245,6 @@ public class KillCounter : MonoBehaviour
             star2.SetActive(false);
             star3.SetActive(false);
         }
-         // CalcPerc truncates to a whole number, for example 20 s left of 46 gives 43.
-         float k = CalcPerc();
         // The clock runs only while time is unfrozen, no headshot is playing, no wave break is
         // under way, and the help has been shown and dismissed.
         if (timer>=0 && Time.timeScale == 1 && !SniperScript.wasHeadShot && !SniperScript.headShot && !waiting && PlayerPrefs.GetInt("FirstTime1")==1&&finalButtonpressed)
@@ -436,7 +434,7 @@ public class KillCounter : MonoBehaviour
                     // The waveNum bump, kill reset and the new "/ n" label set the next wave's
                     // target before the break ends.
                     StartCoroutine("Wait1");
-                    toKill.text = "/ 3".ToString();
+                    toKill.text = "/ 3";
                     LevelButtons.waveNum++;
                     // Counter back to 0 so the next wave counts its own kills.
                     killCounter =0;
@@ -458,7 +456,7 @@ public class KillCounter : MonoBehaviour
                     }
                     SniperScript.sniperBullets = 4;
                     emergencyPanel.SetActive(false);
-                    toKill.text = "/ 5".ToString();
+                    toKill.text = "/ 5";
                     StartCoroutine("Wait2");
                     LevelButtons.waveNum++;
                     killCounter = 0;
@@ -480,7 +478,7 @@ public class KillCounter : MonoBehaviour
                     }
                     SniperScript.sniperBullets = 4;
                     emergencyPanel.SetActive(false);
-                    toKill.text = "/ 7".ToString();
+                    toKill.text = "/ 7";
                     StartCoroutine("Wait3");
                     LevelButtons.waveNum++;
                     killCounter = 0;
@@ -500,7 +498,7 @@ public class KillCounter : MonoBehaviour
                         PlayerPrefs.SetInt("WaveNo", 5);
                         UnityEngine.Debug.Log("PPrefs  in W4 :" + PlayerPrefs.GetInt("WaveNo"));
                     }
-                    toKill.text = "/ 9".ToString();
+                    toKill.text = "/ 9";
                     emergencyPanel.SetActive(false);
                     SniperScript.sniperBullets = 4;
                     StartCoroutine("Wait4");
@@ -523,7 +521,7 @@ public class KillCounter : MonoBehaviour
                         UnityEngine.Debug.Log("PPrefs ka value  in W5 : " + PlayerPrefs.GetInt("WaveNo"));
                     }
                     SniperScript.sniperBullets = 4;
-                    toKill.text = "/ 11".ToString();
+                    toKill.text = "/ 11";
                     emergencyPanel.SetActive(false);
                     StartCoroutine("Wait5");
                     LevelButtons.waveNum++;
@@ -546,7 +544,7 @@ public class KillCounter : MonoBehaviour
                     }
                     SniperScript.sniperBullets = 4;
                     emergencyPanel.SetActive(false);
-                    toKill.text = "/ 13".ToString();
+                    toKill.text = "/ 13";
                     StartCoroutine("Wait6");
                     LevelButtons.waveNum++;
                     killCounter = 0;
@@ -567,7 +565,7 @@ public class KillCounter : MonoBehaviour
                         UnityEngine.Debug.Log("PPrefs ka value in W7 : " + PlayerPrefs.GetInt("WaveNo"));
                     }
                     SniperScript.sniperBullets = 4;
-                    toKill.text = "/ 15".ToString();
+                    toKill.text = "/ 15";
                     emergencyPanel.SetActive(false);
                     StartCoroutine("Wait7");
                     LevelButtons.waveNum++;
