@@ -40,8 +40,8 @@ public class KillCounter : MonoBehaviour
     /// </summary>
     public static bool finalButtonpressed = true;
     /// <summary>
-    /// WnS1, WnS2 and WnS3 record the star band each wave was cleared in; S1 is the above-60 band,
-    /// S2 the 40 to 50 band, S3 the below-40 band.
+    /// WnS1, WnS2 and WnS3 record the star band each wave was cleared in; S1 is the band from 50
+    /// up, S2 the 40 to 50 band, S3 the below-40 band.
     /// </summary>
     public static bool W1S1;
     public static bool W1s2;
