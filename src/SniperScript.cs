@@ -13,7 +13,6 @@ public class SniperScript : MonoBehaviour {
 	public static bool wasZooming;
 	public static bool isZooming;
 	private GameObject source;
-	private GameObject tempSource;
 	private GameObject bulletCam;
 	
 	/// <summary>
@@ -108,7 +107,6 @@ public class SniperScript : MonoBehaviour {
 
 		if (checkDistance == true) {
 			HUDPanel.SetActive(false);
-			tempSource = source;
 			if (Vector3.Distance(source.transform.position,hit.point) <= 20) {
 			}
 			// The bullet camera follows in slow motion, at 0.3 time scale, once it is within 10
@@ -124,11 +122,11 @@ public class SniperScript : MonoBehaviour {
 
 				// The bullet camera is unparented first so that destroying it is not tied to the
 				// bullet's 1-second delayed destroy.
-				bulletCam = tempSource.transform.FindChild("Camera").gameObject as GameObject;
+				bulletCam = source.transform.FindChild("Camera").gameObject;
 				bulletCam.transform.parent = null;
 				hit.transform.SendMessage("DieNow");
-				tempSource.SetActive(false);
-				Destroy(tempSource, 1f);
+				source.SetActive(false);
+				Destroy(source, 1f);
 				Destroy(bulletCam);
 				
 				checkDistance = false;
