@@ -28,10 +28,10 @@ public class WavePanel : MonoBehaviour {
 				int Wave1Star=PlayerPrefs.GetInt((i+1)+"Wave1Star");
 				// Each key is 0 or 1, so it is weighted by its star count before the highest is
 				// taken.
-				int TriggerStar=Mathf.Max(Mathf.Max(Wave3Star*3,Wave2Star*2),Wave1Star);
-				if(TriggerStar>0)
+				int starCount=Mathf.Max(Mathf.Max(Wave3Star*3,Wave2Star*2),Wave1Star);
+				if(starCount>0)
 				{
-				for(int j = 0; j < TriggerStar; j++)
+				for(int j = 0; j < starCount; j++)
 					{
 					button.GetComponent<StarList>().stars[j].SetActive(true);
 					}
