@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Faults of the first commit that play showed.</summary>
-public class SlipTests
+/// <summary>Waves past the first, and waves played again in one run: their ratings, clears and deer speeds.</summary>
+public class LaterWaveTests
 {
     [Fact]
     public void AWaveThreeRatingAlreadySavedAsThreeStarsIsNotWrittenAgain()
